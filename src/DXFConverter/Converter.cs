@@ -55,7 +55,7 @@ namespace DXFConverter
         "2" + Environment.NewLine +
         "TABLES" + Environment.NewLine +
         "0" + Environment.NewLine +
-        "Table" + Environment.NewLine +
+        "TABLE" + Environment.NewLine +
         "2" + Environment.NewLine +
         "LAYER" + Environment.NewLine +
         "70" + Environment.NewLine +
@@ -525,13 +525,12 @@ namespace DXFConverter
                     break;
                 sb.Append(line[i]);
             }
-            // Scans the prefix backwards, so each match overwrites the one found before. The
-            // lowest-index character that is not a space or tab decides the result: a comma gives
-            // ',', anything else gives ' '. For "P1 100 200" the prefix is "P1 " and the result is
-            // ' '.
+            // Scans the prefix backwards and stops at the first character that is not a space or
+            // tab: a comma gives ',', anything else gives ' '. For "P1 100 200" the prefix is "P1 "
+            // and the result is ' '; for "P1,100,200" it is ','.
             i = sb.Length - 1;
             // Provjeravamo poteencijalni separator sa konca separator kako bi provjerili koji od njih je prijasnji od broja
-            for (; i >= 0; --i)
+            for (; i >= 0 && output == Char.MinValue; --i)
             {
                 // Provjeravamo da li je separator ',' prvi od broja
                 if(sb[i] == ',')

@@ -1,0 +1,6 @@
+namespace Apps.LicensedApp
+{
+    public interface IBackupHandler
+    {
+    }
+}
