@@ -53,7 +53,7 @@ namespace DXFConverter
             progressBar.Value = lineNumber;
         }
 
-        // Ne znaci prekid konverzije
+        // Odgovor Ne prekida konverziju
         public bool ShouldStopForError(string errorMessage)
         {
             return MessageBox.Show(errorMessage, "Greška", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No;

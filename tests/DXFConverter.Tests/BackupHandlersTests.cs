@@ -1,4 +1,3 @@
-using System.Linq;
 using Apps.LicensedApp;
 using Xunit;
 

@@ -31,14 +31,7 @@ namespace DXFConverter.Tests
             using (var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(input))))
             using (var writer = new StreamWriter(output))
             {
-                try
-                {
-                    new Converter().ConvertToDXF(reader, writer, use2D, mjerilo, decimals, converterDelegate);
-                }
-                finally
-                {
-                    writer.Flush();
-                }
+                new Converter().ConvertToDXF(reader, writer, use2D, mjerilo, decimals, converterDelegate);
             }
             return Encoding.UTF8.GetString(output.ToArray());
         }
