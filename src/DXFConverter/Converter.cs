@@ -632,8 +632,8 @@ namespace DXFConverter
                     continue;
                 }
 
-                // {0}-{2} give the insert point and {3} the uniform block scale. {3} uses "F",
-                // which means two decimals in invariant culture, so 1:333 prints as "0.33". The
+                // {0}-{2} give the insert point and {3} the uniform block scale, at full precision
+                // like the label positions and heights, so 1:333 prints as "0.333". The
                 // format itself uses invariant culture so that the unconverted doubles ({4}-{6},
                 // {8}-{13}) also print with '.'. The label Y offsets +1, -1 and -2.5 follow the
                 // ATTDEF positions in block DT, scaled by mjerilo: at 1:500 a point at (100, 200)
@@ -646,7 +646,7 @@ namespace DXFConverter
                         dx.ToString(System.Globalization.CultureInfo.InvariantCulture),
                         dy.ToString(System.Globalization.CultureInfo.InvariantCulture),
                         use2D ? "0.0" : dz.ToString(System.Globalization.CultureInfo.InvariantCulture),
-                        mjerilo.ToString("F", System.Globalization.CultureInfo.InvariantCulture),
+                        mjerilo.ToString(System.Globalization.CultureInfo.InvariantCulture),
                         dx + mjerilo * 0.75,
                         dy + mjerilo,
                         mjerilo * MTB,

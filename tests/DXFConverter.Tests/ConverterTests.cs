@@ -77,7 +77,7 @@ namespace DXFConverter.Tests
             Assert.Equal(new[] { "100", "100.375", "100.375", "100.375" }, Values(p1, "10"));
             Assert.Equal(new[] { "200", "200.5", "199.5", "198.75" }, Values(p1, "20"));
             Assert.Equal(new[] { "50.5", "50.5", "50.5", "50.5" }, Values(p1, "30"));
-            Assert.Equal(new[] { "0.50", "1", "1", "1" }, Values(p1, "41"));
+            Assert.Equal(new[] { "0.5", "1", "1", "1" }, Values(p1, "41"));
             Assert.Equal(new[] { "0.75", "0.7", "0.6" }, Values(p1, "40"));
             Assert.Equal(new[] { "P1", "50.500", "KOD1" }, Values(p1, "1"));
             Assert.Equal(new[] { "2", "0.000", "" }, Values(inserts[1], "1"));
